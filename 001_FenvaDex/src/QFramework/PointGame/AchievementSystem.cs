@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using QFramework;
+using UnityEngine;
 
 namespace QFramework.PointGame
 {
@@ -15,6 +17,51 @@ namespace QFramework.PointGame
         // 成就是否已解除锁定的状态
         public bool Unlocked { get; set; }
     }
+    public interface IAchievementSystem : ISystem
+    {
+    }
+
+    public class AchievementSystem : AbstractSystem, IAchievementSystem
+    {
+        private readonly List<AchievementItem> mItems = new List<AchievementItem>();
+
+        /// <summary>
+        /// Runs after ScoreSystem's handler, so a pass that sets a new BestScore counts at once.
+        /// </summary>
+        protected override void OnInit()
+        {
+            var gameModel = this.GetModel<IGameModel>();
+
+            mItems.Add(new AchievementItem()
+            {
+                Name = "击杀 10 个敌人",
+                CheckComplete = () => gameModel.KillCount.Value >= 10
+            });
+            mItems.Add(new AchievementItem()
+            {
+                Name = "最高分超过 100",
+                CheckComplete = () => gameModel.BestScore.Value > 100
+            });
+            mItems.Add(new AchievementItem()
+            {
+                Name = "拥有 50 金币",
+                CheckComplete = () => gameModel.Gold.Value >= 50
+            });
+
+            this.RegisterEvent<GamePassEvent>(e =>
+            {
+                foreach (var achievementItem in mItems)
+                {
+                    if (!achievementItem.Unlocked && achievementItem.CheckComplete())
+                    {
+                        achievementItem.Unlocked = true;
+                        Debug.Log("解锁成就: " + achievementItem.Name);
+                    }
+                }
+            });
+        }
+    }
+
     public class CountDownSystem : AbstractSystem , ICountDownSystem
     {
         private bool mStarted = false;
