@@ -132,6 +132,16 @@ namespace Example
             debug.PlayBackgroundMusic();
             debug.StopBackgroundMusic();
 
+            Console.WriteLine("== Editor versions (no SDK in the editor)");
+            LGAbsApplog editorLog = new LGEditorAppLog();
+            editorLog.SetUserUniqueID(loggedIn.UserID);
+            editorLog.OnEventV3("level_start", "{\"level\":12}");
+            Console.WriteLine("  GetDid: \"" + editorLog.GetDid() + "\" GetAbConfig shop_layout: \"" +
+                              editorLog.GetAbConfig("shop_layout", "list") + "\"");
+            LGAbsGameReport editorReport = new LGEditorGameReport();
+            editorReport.OnEventLogin("account", true);
+            Console.WriteLine("  OnEventLogin taken; nothing reached the SDK");
+
             Console.WriteLine("== Close account");
             account.CloseAccount(message => Console.WriteLine("  " + message),
                 (code, message) => Fail("CloseAccount", code, message));
