@@ -107,7 +107,7 @@ namespace UnityEngine
             return (args ?? new object[0]).Select(a => a is AndroidJavaObject o ? o.javaObject : a).ToArray();
         }
 
-        internal static T FromJava<T>(object value)
+        private static T FromJava<T>(object value)
         {
             if (typeof(T) == typeof(AndroidJavaObject))
             {

@@ -1,5 +1,3 @@
-using System;
-
 namespace ILRuntime.Runtime.Generated
 {
     public class CLRBindings
