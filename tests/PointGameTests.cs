@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using QFramework;
 using QFramework.PointGame;
@@ -10,39 +11,14 @@ namespace Tests
     public class PointGameTests
     {
         /// <summary>
-        /// The parts joined as PointGame joins them, one game for each tag type, so that a test
-        /// starts its own game, as a restarted program would.
+        /// Launches the program anew: the next PointGame.Interface builds PointGame again, as a
+        /// restarted program would.
         /// </summary>
-        private class Run<TTag> : Architecture<Run<TTag>>
+        private static PointGame Launch()
         {
-            protected override void Init()
-            {
-                RegisterSystem<IScoreSystem>(new ScoreSystem());
-                RegisterSystem<ICountDownSystem>(new CountDownSystem());
-                RegisterSystem<IAchievementSystem>(new AchievementSystem());
-                RegisterModel<IGameModel>(new GameModel());
-                RegisterUtility<IStorage>(new PlayerPrefsStorage());
-            }
-        }
-
-        private class Restarted
-        {
-        }
-
-        private class Ending
-        {
-        }
-
-        private class Passed
-        {
-        }
-
-        private class Scoring
-        {
-        }
-
-        private class Achieving
-        {
+            typeof(Architecture<PointGame>).GetField("mArchitecture", BindingFlags.NonPublic | BindingFlags.Static)
+                .SetValue(null, null);
+            return PointGame.Interface;
         }
 
         [Fact]
@@ -50,14 +26,14 @@ namespace Tests
         {
             File.Delete(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"));
 
-            var model = PointGame.Interface.GetModel<IGameModel>();
+            var model = Launch().GetModel<IGameModel>();
             Assert.Equal(new[] { 0, 3, 0 }, new[] { model.BestScore.Value, model.Life.Value, model.Gold.Value });
             model.BestScore.Value = 40;
             model.Life.Value = 1;
             model.Gold.Value = 9;
             model.Score.Value = 15;
 
-            var restarted = Run<Restarted>.Interface.GetModel<IGameModel>();
+            var restarted = Launch().GetModel<IGameModel>();
             Assert.Equal(new[] { 40, 1, 9, 0 },
                 new[] { restarted.BestScore.Value, restarted.Life.Value, restarted.Gold.Value, restarted.Score.Value });
         }
@@ -67,14 +43,16 @@ namespace Tests
         {
             int ends = 0;
             int passedEnds = 0;
-            Run<Ending>.Interface.RegisterEvent<OnCountDownEndEvent>(e => ends++);
-            Run<Passed>.Interface.RegisterEvent<OnCountDownEndEvent>(e => passedEnds++);
-            var clock = Run<Ending>.Interface.GetSystem<ICountDownSystem>();
-            var passedClock = Run<Passed>.Interface.GetSystem<ICountDownSystem>();
+            var ending = Launch();
+            var passed = Launch();
+            ending.RegisterEvent<OnCountDownEndEvent>(e => ends++);
+            passed.RegisterEvent<OnCountDownEndEvent>(e => passedEnds++);
+            var clock = ending.GetSystem<ICountDownSystem>();
+            var passedClock = passed.GetSystem<ICountDownSystem>();
 
-            Run<Ending>.Interface.SendEvent<GameStartEvent>();
-            Run<Passed>.Interface.SendEvent<GameStartEvent>();
-            Run<Passed>.Interface.SendEvent<GamePassEvent>();
+            ending.SendEvent<GameStartEvent>();
+            passed.SendEvent<GameStartEvent>();
+            passed.SendEvent<GamePassEvent>();
             Assert.Equal(10, clock.CurrentRemainSeconds);
             Thread.Sleep(1100);
             clock.Update();
@@ -92,7 +70,7 @@ namespace Tests
         [Fact]
         public void APassedScoreAboveTheBestBecomesTheSavedBest()
         {
-            var game = Run<Scoring>.Interface;
+            var game = Launch();
             var model = game.GetModel<IGameModel>();
             model.BestScore.Value = 50;
 
@@ -109,7 +87,7 @@ namespace Tests
         [Fact]
         public void AnAchievementUnlocksOnceWhenItsCheckHolds()
         {
-            var game = Run<Achieving>.Interface;
+            var game = Launch();
             var model = game.GetModel<IGameModel>();
             model.BestScore.Value = 0;
             model.Gold.Value = 0;
