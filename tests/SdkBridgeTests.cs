@@ -57,9 +57,11 @@ namespace Tests
             LGSDKCore.InitFailCode = 7;
             new LGAndroidCoreInit().Init(result => received.Add("success"), Fail("init"));
             new LGAndroidCoreInit().Init(null, Fail("init"));
+            LGSDKCore.InitError = "no config";
+            new LGAndroidCoreInit().Init(result => received.Add("success"), Fail("init"));
             dispatcher.Update();
 
-            Assert.Equal(new[] { "init failed 7" }, received);
+            Assert.Equal(new[] { "init failed 7", "init failed -1" }, received);
         }
 
         [Fact]
@@ -327,9 +329,10 @@ namespace Tests
                 appLog.SetRoleID("r");
                 appLog.SetUserLevel("1");
                 appLog.Dispose();
+                Assert.Equal("default", appLog.GetAbConfig("k", "default"));
                 Assert.All(new[]
                 {
-                    appLog.GetAbConfig("k", "default"), appLog.GetDid(), appLog.GetUdid(), appLog.GetIid(),
+                    appLog.GetDid(), appLog.GetUdid(), appLog.GetIid(),
                     appLog.GetSsid(), appLog.GetUserUniqueID(), appLog.GetClientUdid(), appLog.GetOpenUdid()
                 }, Assert.Empty);
                 report.OnEventRegister("m", true);

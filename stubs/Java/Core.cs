@@ -17,6 +17,11 @@ namespace com.ss.union.game.sdk.core
         /// </summary>
         public static int InitFailCode;
 
+        /// <summary>
+        /// A message set here makes the next init throw it, as a Java exception from init would.
+        /// </summary>
+        public static string InitError;
+
         private static readonly LGDebugService debugService = new LGDebugService();
 
         /// <summary>
@@ -25,6 +30,13 @@ namespace com.ss.union.game.sdk.core
         public static void init(UnityPlayerActivity activity, AndroidJavaProxy callback)
         {
             SdkLog.Print("LGSDKCore.init", activity, callback);
+            if (InitError != null)
+            {
+                string message = InitError;
+                InitError = null;
+                throw new InvalidOperationException(message);
+            }
+
             if (InitFailCode != 0)
             {
                 int code = InitFailCode;

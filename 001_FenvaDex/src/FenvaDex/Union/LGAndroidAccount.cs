@@ -21,15 +21,15 @@ namespace FenvaDex.Union
         {
             AndroidJavaRunnable runnable = new AndroidJavaRunnable(() =>
             {
-                // Exceptions here are swallowed, so a failed registration leaves no trace and
-                // login results never arrive.
+                // A failed registration is logged; login results cannot arrive without it.
                 try
                 {
                     AccountService.Call("setGlobalLoginCallback", new GlobalLoginCallback());
                     AccountService.Call("registerLoginBoxPopCallBack", new GlobalLoginBoxPopCallBack());
                 }
-                catch
+                catch (Exception e)
                 {
+                    Debug.Log("register login callbacks failed: " + e);
                 }
             });
             // Returns at once; the registration runs later on the Android UI thread.
@@ -112,8 +112,12 @@ namespace FenvaDex.Union
                 {
                     AccountService.Call("loginNormal", LGAndroidCoreObjectFactory.GetActivity());
                 }
-                catch
+                catch (Exception e)
                 {
+                    UnityDispatcher.PostTask(() =>
+                    {
+                        GlobalLoginFailCallback?.Invoke(-1, e.Message, LGLoginMode.NormalLogin);
+                    });
                 }
             });
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);
@@ -127,8 +131,12 @@ namespace FenvaDex.Union
                 {
                     AccountService.Call("switchAccount", LGAndroidCoreObjectFactory.GetActivity());
                 }
-                catch
+                catch (Exception e)
                 {
+                    UnityDispatcher.PostTask(() =>
+                    {
+                        GlobalLoginFailCallback?.Invoke(-1, e.Message, LGLoginMode.SwitchAccount);
+                    });
                 }
             });
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);
@@ -142,8 +150,12 @@ namespace FenvaDex.Union
                 {
                     AccountService.Call("visitorBindAccount", LGAndroidCoreObjectFactory.GetActivity());
                 }
-                catch
+                catch (Exception e)
                 {
+                    UnityDispatcher.PostTask(() =>
+                    {
+                        GlobalLoginFailCallback?.Invoke(-1, e.Message, LGLoginMode.VisitorBindAccount);
+                    });
                 }
             });
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);

@@ -13,8 +13,8 @@ namespace FenvaDex.Union
         {
             AndroidJavaRunnable initRunnable = () =>
             {
-                // Any exception while starting is swallowed, so neither callback fires in that
-                // case.
+                // An exception while starting is reported through the fail callback with code -1
+                // and its message.
                 try
                 {
                     SDKInitCallback initCallback = new SDKInitCallback(successCallback, failCallBack);
@@ -23,8 +23,12 @@ namespace FenvaDex.Union
                     LGAndroidCoreObjectFactory.LGSDKCore.CallStatic("init", LGAndroidCoreObjectFactory.GetActivity(),
                         initCallback);
                 }
-                catch
+                catch (Exception e)
                 {
+                    if (failCallBack != null)
+                    {
+                        UnityDispatcher.PostTask(() => { failCallBack.Invoke(-1, e.Message); });
+                    }
                 }
             };
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", initRunnable);

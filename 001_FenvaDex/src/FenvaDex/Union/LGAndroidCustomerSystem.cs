@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace FenvaDex.Union
@@ -20,13 +21,13 @@ namespace FenvaDex.Union
             {
                 try
                 {
-                    // Errors while opening are swallowed; only the Java callback can report
-                    // OnOpenFail.
+                    // An error while opening reaches OnOpenFail with code -1 and its message.
                     CustomerSystemService.Call("openCustomerSystem", LGAndroidCoreObjectFactory.GetActivity(),
                         new AndroidOpenCustomerSystemCallback());
                 }
-                catch
+                catch (Exception e)
                 {
+                    UnityDispatcher.PostTask(() => { OnOpenFail?.Invoke(-1, e.Message); });
                 }
             });
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);
@@ -77,8 +78,9 @@ namespace FenvaDex.Union
                     // handlers.
                     CustomerSystemService.Call("findUnReadMessageCount", new AndroidFindUnreadMsgCountCallback());
                 }
-                catch
+                catch (Exception e)
                 {
+                    UnityDispatcher.PostTask(() => { OnFindUnReadFail?.Invoke(-1, e.Message); });
                 }
             });
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);
@@ -127,8 +129,9 @@ namespace FenvaDex.Union
                     CustomerSystemService.Call("startPollingUnreadMessageCount",
                         new AndroidFindUnreadMsgCountCallback());
                 }
-                catch
+                catch (Exception e)
                 {
+                    UnityDispatcher.PostTask(() => { OnFindUnReadFail?.Invoke(-1, e.Message); });
                 }
             });
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);

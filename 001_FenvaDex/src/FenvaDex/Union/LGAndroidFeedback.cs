@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace FenvaDex.Union
@@ -17,13 +18,13 @@ namespace FenvaDex.Union
             {
                 try
                 {
-                    // Opening errors thrown here are swallowed; only onOpenFail from the Java
-                    // callback reports failure.
+                    // An error while opening reaches OnOpenFail with code -1 and its message.
                     FeedbackService.Call("openUserFeedback", LGAndroidCoreObjectFactory.GetActivity(),
                         new AndroidFeedbackCallback());
                 }
-                catch
+                catch (Exception e)
                 {
+                    UnityDispatcher.PostTask(() => { OnOpenFail?.Invoke(-1, e.Message); });
                 }
             });
             LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);

@@ -23,7 +23,7 @@ namespace FenvaDex.Union
 
         public override string GetAbConfig(string key, string defaultValue)
         {
-            return string.Empty;
+            return defaultValue;
         }
 
         public override void OnEventV3(string label, string paramJson)

@@ -57,7 +57,7 @@ namespace FenvaDex.Union
             xrs.IgnoreComments = true;
 
             //create reader
-            var xr = XmlReader.Create(filePath, xrs);
+            using var xr = XmlReader.Create(filePath, xrs);
 
             //load
             xmlDocument.Load(xr);
