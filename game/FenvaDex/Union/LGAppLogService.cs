@@ -7,7 +7,7 @@ namespace FenvaDex.Union
     /// Single entry point for app-log calls. It always creates the Android implementation, so using
     /// it in the editor leads to JNI calls.
     /// </summary>
-    public class LGAppLogService : Singeton<LGAppLogService>
+    public class LGAppLogService : Singleton<LGAppLogService>
     {
         private LGAbsApplog _lgAbsApplog;
 

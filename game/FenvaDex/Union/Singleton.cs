@@ -5,7 +5,7 @@ namespace FenvaDex.Union
     /// <summary>
     /// One shared instance of T, made on first use.
     /// </summary>
-    public class Singeton<T> where T : class, new()
+    public class Singleton<T> where T : class, new()
     {
         private static readonly Lazy<T> instance = new Lazy<T>(() => new T());
 
