@@ -45,14 +45,14 @@ namespace FenvaDex.Union
 
         public override void Android_registerAbConfigGetListener(Action<bool, string> callBack)
         {
-            AndroidJavaRunnable flushRunnable = () =>
+            AndroidJavaRunnable runnable = () =>
             {
                 // The proxy is created inside the runnable, so registration happens on the UI
                 // thread along with the call.
                 var callBackGetListener = new AbTestConfigCallBack(callBack);
                 LGAndroidCoreObjectFactory.LGSDKCore.CallStatic("registerAbConfigGetListener", callBackGetListener);
             };
-            LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", flushRunnable);
+            LGAndroidCoreObjectFactory.GetActivity().Call("runOnUiThread", runnable);
         }
 
         public override void SetUserUniqueID(string id)
@@ -122,8 +122,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            var call = logManager.CallStatic<string>("getAbConfig", key, defaultValue);
-            return call ?? string.Empty;
+            return logManager.CallStatic<string>("getAbConfig", key, defaultValue) ?? string.Empty;
         }
 
         /// <summary>
@@ -148,8 +147,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            string did = logManager.CallStatic<string>("getDid");
-            return did;
+            return logManager.CallStatic<string>("getDid");
         }
 
         public override string GetUdid()
@@ -160,8 +158,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            string getUdid = logManager.CallStatic<string>("getUdid");
-            return getUdid;
+            return logManager.CallStatic<string>("getUdid");
         }
 
         public override string GetIid()
@@ -172,8 +169,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            string getIid = logManager.CallStatic<string>("getIid");
-            return getIid;
+            return logManager.CallStatic<string>("getIid");
         }
 
         public override string GetSsid()
@@ -184,8 +180,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            string getSsid = logManager.CallStatic<string>("getSsid");
-            return getSsid;
+            return logManager.CallStatic<string>("getSsid");
         }
 
         public override string GetUserUniqueID()
@@ -196,8 +191,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            var getUserUniqueID = logManager.CallStatic<string>("getUserUniqueID");
-            return getUserUniqueID;
+            return logManager.CallStatic<string>("getUserUniqueID");
         }
 
         public override string GetClientUdid()
@@ -208,8 +202,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            var getClientUdid = logManager.CallStatic<string>("getClientUdid");
-            return getClientUdid;
+            return logManager.CallStatic<string>("getClientUdid");
         }
 
         public override string GetOpenUdid()
@@ -220,8 +213,7 @@ namespace FenvaDex.Union
                 return string.Empty;
             }
 
-            var getOpenUdid = logManager.CallStatic<string>("getOpenUdid");
-            return getOpenUdid;
+            return logManager.CallStatic<string>("getOpenUdid");
         }
 
         /// <summary>
