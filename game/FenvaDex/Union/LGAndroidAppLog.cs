@@ -278,7 +278,7 @@ namespace FenvaDex.Union
             readonly Action<bool, string> _abTestConfigCallBack;
 
             public AbTestConfigCallBack(Action<bool, string> abTestConfigCallBack) : base(
-                "com.ss.union.game.sdk.core.applog.AppLogAbConfigGetListener")
+                LGAndroidCoreObjectFactory.Interface_AbTest_Config_Callback)
             {
                 _abTestConfigCallBack = abTestConfigCallBack;
             }

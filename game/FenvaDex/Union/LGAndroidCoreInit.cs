@@ -44,8 +44,7 @@ namespace FenvaDex.Union
             readonly Action<int, string> _initFailCallback;
 
             public SDKInitCallback(Action<LGInitSuccessInfo> initSuccessCallback, Action<int, string> initFailCallback)
-                : base(
-                    "com.ss.union.game.sdk.core.init.callback.LGSdkInitCallback")
+                : base(LGAndroidCoreObjectFactory.Interface_Init_Success_Callback)
             {
                 _initCallback = initSuccessCallback;
                 _initFailCallback = initFailCallback;
