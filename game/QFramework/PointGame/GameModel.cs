@@ -37,8 +37,7 @@ namespace QFramework.PointGame
         public BindableProperty<int> Score { get; } = new BindableProperty<int>(0) { Value = 0 };
         public BindableProperty<int> BestScore { get; } = new BindableProperty<int>(0) { Value = 0 };
 
-        public BindableProperty<int> Life { get; } = new BindableProperty<int>(default)
-            ;
+        public BindableProperty<int> Life { get; } = new BindableProperty<int>(default);
 
         /// <summary>
         /// Each value is loaded before its Register call, so the load does not write back to
